@@ -41,9 +41,11 @@ public class AdsManager : MonoBehaviour
 	void Start()
 	{
 		skaitliukas = 0;
+		HZInterstitialAd.SetDisplayListener(listener);
 	}
 
 	public static void showInterstitial()
 	{
+		HZInterstitialAd.Show();
 	}
 }

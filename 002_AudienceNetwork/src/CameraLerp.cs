@@ -62,7 +62,7 @@ public class CameraLerp : MonoBehaviour {
 				Refs.Instance.joystick1OBJ.SetActive (true);
 				Refs.Instance.joystick2OBJ.SetActive(true);
 				Refs.Instance.joystick1OBJ.GetComponent<Player1Joystick>().enabled = true;
-				Refs.Instance.joystick2OBJ.GetComponent<Player2Joystick>().enabled = true;
+				Refs.Instance.joystick2OBJ.GetComponent<Player2Joystick>().enabled = Refs.Instance.gameControllerOBJ.GetComponent<KeepersMove>().duel;
 				Refs.Instance.b2OBJ.SetActive(true);
 				Refs.Instance.js2OBJ.SetActive(true);
 				GameObject.FindGameObjectWithTag("ScoreHandle").GetComponent<HandleScore>().enabled = true;

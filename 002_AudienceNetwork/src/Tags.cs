@@ -23,6 +23,7 @@ public class Tags : MonoBehaviour
 		overtime = false;
 		number1 = 1;
 		number2 = 2;
+		step = 1;
 	}
 	public void upState(GameObject jis){
 		// Raises the object by 0.2 locally; downState lowers it by the same amount.
