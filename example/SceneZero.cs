@@ -225,7 +225,7 @@ public static class SceneZero
 		go.transform.localEulerAngles = new Vector3(0, facing, 0);
 		go.AddComponent<Rigidbody>().mass = 10000f;
 		foreach (string clip in new[] { "kick", "shout", "whiff", "tackle" }) Audio(go, clip, 0.5f);
-		Obj("Shadow" + number, go, position - new Vector3(0, 0.45f, 0)).AddComponent<Seselis>();
+		Obj("Shadow" + number, go, position + new Vector3(0.2f, -0.45f, -0.2f)).AddComponent<Seselis>();
 		Obj("Ring" + number, go, position).AddComponent<Renderer>();
 		Sphere(Obj("Body" + number, go, position), 0.5f, false);
 		GameObject arrow = Obj("Arrow" + number, go, position);

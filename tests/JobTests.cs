@@ -152,6 +152,9 @@ public class JobTests
 		Assert.Equal(60f, P1.spyrioGreitis);
 		Assert.Equal(450f, R.rodykle1OBJ.transform.localScale.x);
 		Assert.Equal(1f, R.KickBar.transform.GetChild(0).GetChild(1).localScale.x);
+		UnityEngine.UI.Image fill = R.KickBar.transform.GetChild(0).GetChild(1).GetComponent<UnityEngine.UI.Image>();
+		bool shown = fill.enabled;
+		Assert.True(Until(() => fill.enabled != shown, 7));
 		Engine.Lift(3);
 		Engine.Frame();
 		Assert.Null(TheBall.transform.parent);
@@ -162,6 +165,9 @@ public class JobTests
 		Engine.Frame();
 		Assert.Equal(30f, P1.spyrioGreitis);
 		Assert.Equal(195f, R.rodykle1OBJ.transform.localScale.x);
+		R.KickBar.SetActive(true);
+		Engine.Frame();
+		Assert.True(fill.enabled);
 	}
 
 	[Fact]
@@ -217,6 +223,8 @@ public class JobTests
 		BallAt(new Vector3(-3, 0.25f, -4));
 		Engine.Frames(60);
 		Assert.Equal(-1.7f, R.keeper1OBJ.transform.position.z, 2);
+		Animation clip = R.keeper1OBJ.GetComponentInChildren<Animation>();
+		Assert.Contains(new[] { 1, 2, 3 }, i => clip.IsPlaying("ironpants@v_stovi" + i));
 		BallAt(new Vector3(3, 0.25f, 1));
 		Engine.Frames(60);
 		Assert.Equal(0f, R.keeper1OBJ.transform.position.z, 2);

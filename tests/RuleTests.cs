@@ -140,6 +140,23 @@ public class RuleTests
 		Assert.Equal("overtime", Result());
 	}
 
+	[Fact]
+	public void PauseNeedsATapBegunOnTheButtonOrAMouseClick()
+	{
+		Cup();
+		Engine.Touch(5, 960, 600);
+		Engine.Frame();
+		Engine.Touch(5, 960, 1050);
+		Engine.Frame();
+		Engine.Lift(5);
+		Engine.Frame();
+		Assert.True(Clock.enabled);
+		Send("PauseBtn", "OnMouseUpAsButton");
+		Assert.False(Clock.enabled);
+		Assert.True(GameObject.FindGameObjectWithTag("CB").GetComponent<AudioSource>().mute);
+		Assert.True(Until(() => R.PauseMenu.activeSelf, 200));
+	}
+
 	[Theory]
 	[InlineData(false, 2, 1, "you_win")]
 	[InlineData(false, 1, 2, "you_lose")]
