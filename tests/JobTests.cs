@@ -270,12 +270,11 @@ public class JobTests
 		Assert.Equal("2-", GameObject.FindGameObjectWithTag("Score1").GetComponent<TextMesh>().text);
 		Assert.Equal("1", GameObject.FindGameObjectWithTag("Score2").GetComponent<TextMesh>().text);
 		Refs.selectHero1 = 3;
-		Refs first = R;
 		Assert.True(Until(() => Result() != null, 500));
 		Assert.Equal("player1_wins", Result());
 		Assert.True(Printed("submitScore fb_t 1"));
 		Assert.True(Sound(1).isPlaying && Sound(3).isPlaying);
-		Assert.True(Until(() => R != first, 500));
+		Assert.True(Reloaded());
 		Assert.Equal(new Vector3(0, 12.5f, -7.7f), Camera.main.transform.position);
 		Assert.True(Printed("Heyzap: interstitial shown"));
 		Assert.Equal(0, Refs.selectHero1);

@@ -66,6 +66,25 @@ static class Play
 		Engine.Frame();
 	}
 
+	// Runs the clock out at goals1-goals2; true once the result shows.
+	public static bool EndMatch(int goals1, int goals2)
+	{
+		Score.score1 = goals1;
+		Score.score2 = goals2;
+		Clock.laikas = 0.6f;
+		return Until(() => Result() != null, 60);
+	}
+
+	// A cup draw, until play goes on in overtime.
+	public static bool Overtime() { return EndMatch(0, 0) && Until(() => P1.enabled && Tags.overtime, 600); }
+
+	// True once scene 0 has been loaded again.
+	public static bool Reloaded()
+	{
+		Refs first = R;
+		return Until(() => R != first, 500);
+	}
+
 	public static void Tap(float x, float y)
 	{
 		Engine.Touch(9, x, y);

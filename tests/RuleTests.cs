@@ -166,23 +166,18 @@ public class RuleTests
 	public void AMatchOutsideTheCupEndsWithTheResultForItsModeAndScore(bool duel, int goals1, int goals2, string image)
 	{
 		if (duel) Duel(); else { Cup(); Tags.worldcup = false; }
-		Score.score1 = goals1;
-		Score.score2 = goals2;
-		Clock.laikas = 0.6f;
-		Assert.True(Until(() => Result() != null, 60));
+		Assert.True(EndMatch(goals1, goals2));
 		Assert.Equal(image, Result());
 		Assert.Equal(image == "you_win", Printed("submitScore fb_wm"));
 		Assert.False(R.playerOBJ.activeSelf || R.KickBar.activeSelf);
-		Refs first = R;
-		Assert.True(Until(() => R != first, 500));
+		Assert.True(Reloaded());
 	}
 
 	[Fact]
 	public void ACupMatchWonByTheClockOpensTheNextStageOrEndsTheCupAtFive()
 	{
 		Cup();
-		Score.score1 = 1;
-		Clock.laikas = 0.6f;
+		Assert.True(EndMatch(1, 0));
 		Assert.True(Until(() => R.worldOBJ.activeSelf, 400));
 		Assert.True(Printed("WorldCup Stage1 Won"));
 		Assert.Equal(2, Tags.step);
@@ -191,14 +186,11 @@ public class RuleTests
 
 		Cup();
 		Tags.step = 5;
-		Score.score1 = 1;
-		Clock.laikas = 0.6f;
-		Assert.True(Until(() => Result() != null, 60));
+		Assert.True(EndMatch(1, 0));
 		Assert.Equal("world_champion", Result());
 		Assert.True(Printed("unlockAchievement YOUR_ACHIEVEMENT_ID_WORLDCUP_VICTORY"));
 		Assert.True(Printed("submitScore fb_w 1"));
-		Refs first = R;
-		Assert.True(Until(() => R != first, 400));
+		Assert.True(Reloaded());
 		Assert.Equal(1, Tags.step);
 		Assert.False(R.worldOBJ.activeSelf);
 	}
@@ -207,22 +199,17 @@ public class RuleTests
 	public void ACupLossByTheClockOrInOvertimeGoesBackToTheMenu()
 	{
 		Cup();
-		Score.score2 = 1;
-		Clock.laikas = 0.6f;
-		Assert.True(Until(() => Result() != null, 60));
+		Assert.True(EndMatch(0, 1));
 		Assert.Equal("you_lose", Result());
-		Refs first = R;
-		Assert.True(Until(() => R != first, 400));
+		Assert.True(Reloaded());
 		Assert.True(Printed("WorldCup Stage1 Lost"));
 
 		Cup();
-		Clock.laikas = 0.6f;
-		Assert.True(Until(() => P1.enabled && Tags.overtime, 600));
+		Assert.True(Overtime());
 		BallAt(new Vector3(-8.5f, 0.25f, 0));
 		Engine.Frame();
 		Assert.Equal("you_lose", Result());
-		first = R;
-		Assert.True(Until(() => R != first, 400));
+		Assert.True(Reloaded());
 		Assert.True(R.Main.activeSelf);
 	}
 
@@ -231,14 +218,12 @@ public class RuleTests
 	{
 		Cup();
 		Tags.step = 5;
-		Clock.laikas = 0.6f;
-		Assert.True(Until(() => P1.enabled && Tags.overtime, 600));
+		Assert.True(Overtime());
 		BallAt(new Vector3(8.5f, 0.25f, 0));
 		Engine.Frame();
 		Assert.Equal("world_champion", Result());
 		Assert.True(Printed("WorldCup Stage5 Won"));
-		Refs first = R;
-		Assert.True(Until(() => R != first, 400));
+		Assert.True(Reloaded());
 		Assert.True(Printed("submitScore fb_w 1"));
 		Assert.True(Printed("unlockAchievement ACHIEVEMENT_ID_1"));
 	}
