@@ -105,8 +105,7 @@ namespace StandIn
 			{
 				int index = pendingScene;
 				pendingScene = -1;
-				DoLoad(index);
-				FlushDestroyed();
+				LoadScene(index);
 			}
 
 			for (int i = Input.touches.Count - 1; i >= 0; i--)
@@ -153,9 +152,7 @@ namespace StandIn
 					foreach (Component c in go.components.ToArray())
 					{
 						MonoBehaviour mb = c as MonoBehaviour;
-						if (mb == null || mb.awoken || !go.activeInHierarchy) continue;
-						Awake(mb);
-						if (mb.enabled) Call(mb, "OnEnable");
+						if (mb != null && !mb.awoken && go.activeInHierarchy) Wake(mb);
 					}
 		}
 
@@ -191,20 +188,15 @@ namespace StandIn
 			c.gameObject = go;
 			go.components.Add(c);
 			MonoBehaviour mb = c as MonoBehaviour;
-			if (mb != null && !loading && !go.asset && go.activeInHierarchy)
-			{
-				Awake(mb);
-				if (mb.enabled) Call(mb, "OnEnable");
-			}
+			if (mb != null && !loading && !go.asset && go.activeInHierarchy) Wake(mb);
 		}
 
 		internal static void EnabledChanged(Behaviour b)
 		{
 			MonoBehaviour mb = b as MonoBehaviour;
 			if (mb == null || loading || mb.gameObject.asset || !mb.gameObject.activeInHierarchy) return;
-			if (!mb.awoken) Awake(mb);
-			else if (!b.enabled) { Call(mb, "OnDisable"); return; }
-			if (b.enabled) Call(mb, "OnEnable");
+			if (b.enabled) Wake(mb);
+			else if (mb.awoken) Call(mb, "OnDisable");
 		}
 
 		// An object's active state in the hierarchy changed: Awake and OnEnable, or OnDisable.
@@ -215,21 +207,18 @@ namespace StandIn
 			{
 				MonoBehaviour mb = c as MonoBehaviour;
 				if (mb == null || mb.destroyed) continue;
-				if (active)
-				{
-					if (!mb.awoken) Awake(mb);
-					if (mb.enabled && go.activeInHierarchy) Call(mb, "OnEnable");
-				}
+				if (active) Wake(mb);
 				else if (mb.enabled && mb.awoken) Call(mb, "OnDisable");
 			}
 			foreach (Transform child in go.transform.children.ToArray())
 				if (child.gameObject.activeSelf) Activation(child.gameObject, active);
 		}
 
-		static void Awake(MonoBehaviour mb)
+		// Awake the first time, then OnEnable while the script is enabled on an active object.
+		static void Wake(MonoBehaviour mb)
 		{
-			mb.awoken = true;
-			Call(mb, "Awake");
+			if (!mb.awoken) { mb.awoken = true; Call(mb, "Awake"); }
+			if (mb.enabled && mb.gameObject.activeInHierarchy) Call(mb, "OnEnable");
 		}
 
 		/// <summary>Turns a built object and its children into a prefab: out of the scene, no messages.</summary>
