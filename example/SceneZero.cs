@@ -52,8 +52,8 @@ public static class SceneZero
 		ballBody.drag = 1f;
 		Sphere(ball, 0.25f, true);
 		ball.AddComponent<TrailRenderer>();
-		Obj("BallMesh", ball, Vector3.zero);
-		Sphere(Obj("BallBody", ball, Vector3.zero), 0.25f, false);
+		Obj("BallMesh", ball, ball.transform.position);
+		Sphere(Obj("BallBody", ball, ball.transform.position), 0.25f, false);
 
 		GameObject player = Footballer("Player", new Vector3(-5, 0.5f, 0), 90, "1", "h", refs);
 		PlayerMovement movement = player.AddComponent<PlayerMovement>();
@@ -86,10 +86,17 @@ public static class SceneZero
 		keepers.dummySpeed1 = keepers.dummySpeed2 = 0.1f;
 		keepers.maxDest1 = keepers.maxDest2 = 3;
 
-		GameObject vartai1 = Obj("Vartai1", null, new Vector3(-9.5f, 0.5f, 0));
-		Sphere(vartai1, 2.5f, true);
-		GameObject vartai2 = Obj("Vartai2", null, new Vector3(9.5f, 0.5f, 0));
-		Sphere(vartai2, 2.5f, true);
+		// Each goal's trigger fills the mouth behind its keeper's line (x 8.6..10.5, z within the
+		// keeper's reach of 1.7 plus its half width); solid boards stand beside it and behind it,
+		// tall enough for a lofted ball.
+		GameObject vartai1 = Box(Obj("Vartai1", null, new Vector3(-9.55f, 5, 0)), new Vector3(1.9f, 20, 4.4f), true).gameObject;
+		GameObject vartai2 = Box(Obj("Vartai2", null, new Vector3(9.55f, 5, 0)), new Vector3(1.9f, 20, 4.4f), true).gameObject;
+		foreach (float end in new[] { -1f, 1f })
+		{
+			Box(Obj("BackBoard", null, new Vector3(11 * end, 5, 0)), new Vector3(1, 20, 14), false);
+			foreach (float side in new[] { -1f, 1f })
+				Box(Obj("EndBoard", null, new Vector3(9.55f * end, 5, 4.6f * side)), new Vector3(1.9f, 20, 4.8f), false);
+		}
 
 		GameObject p1 = Obj("P1", null, new Vector3(-5, 2.2f, 0.2f));
 		p1.AddComponent<Renderer>();
@@ -241,6 +248,8 @@ public static class SceneZero
 		GameObject go = Obj(name, null, new Vector3(x, 0.1f, 0));
 		go.transform.localEulerAngles = new Vector3(0, facing, 0);
 		Audio(go, "bump", 0.5f);
+		// The solid body the ball bounces off: 1 wide, 0.6 deep, from the ground to 2.
+		Box(go, new Vector3(1, 2, 0.6f), false).center = new Vector3(0, 0.9f, 0);
 		Models(go, heroField, refs, "v_");
 		GameObject bump = Obj("Bump" + name.Substring(6), go, new Vector3(x, 0.5f, 0));
 		Sphere(bump, 0.6f, true);
@@ -265,6 +274,14 @@ public static class SceneZero
 	{
 		SphereCollider c = go.AddComponent<SphereCollider>();
 		c.radius = radius;
+		c.isTrigger = trigger;
+		return c;
+	}
+
+	static BoxCollider Box(GameObject go, Vector3 size, bool trigger)
+	{
+		BoxCollider c = go.AddComponent<BoxCollider>();
+		c.size = size;
 		c.isTrigger = trigger;
 		return c;
 	}

@@ -229,17 +229,20 @@ public class JobTests
 		Engine.Frames(60);
 		Assert.Equal(0f, R.keeper1OBJ.transform.position.z, 2);
 		Assert.Equal(1f, R.keeper2OBJ.transform.position.z, 2);
-		BallAt(new Vector3(8, 0.5f, 1));
-		Engine.Frame();
+		ShotAt(new Vector3(5, 0.5f, 1), 90);
+		Assert.True(Until(() => TheBall.GetComponent<Rigidbody>().velocity.x < 0, 30));
 		Assert.True(R.keeper2OBJ.GetComponent<AudioSource>().isPlaying);
+		Engine.Frames(60);
+		Assert.Equal(0, Score.score1);
+		Assert.InRange(TheBall.transform.position.x, 0f, 7.75f);
 	}
 
 	[Fact]
 	public void J11_AGoalCountsAndLeadsToTheNextKickoff()
 	{
 		Cup();
-		BallAt(new Vector3(8.5f, 0.25f, 0));
-		Engine.Frame();
+		ShotAt(new Vector3(5.2f, 0.5f, -1.5f), 45);
+		Assert.True(Until(() => Score.score1 > 0, 30));
 		Assert.Equal(1, Score.score1);
 		Assert.True(Sound(1).isPlaying);
 		Assert.True(GameObject.FindGameObjectWithTag("Particles").GetComponent<ParticleSystem>().isPlaying);

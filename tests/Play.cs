@@ -100,6 +100,19 @@ static class Play
 		TheBall.GetComponent<Rigidbody>().velocity = Vector3.zero;
 	}
 
+	// Player 1 at a spot, turned to a facing, takes the ball, charges a full kick and shoots.
+	public static void ShotAt(Vector3 spot, float facing)
+	{
+		R.playerOBJ.transform.position = spot;
+		R.playerOBJ.transform.localEulerAngles = new Vector3(0, facing, 0);
+		BallAt(spot + new Vector3(0.4f, -0.25f, 0));
+		Assert.True(Until(() => TheBall.transform.parent != null, 5));
+		Engine.Touch(3, 1800, 200);
+		Engine.Frames(40);
+		Engine.Lift(3);
+		Engine.Frame();
+	}
+
 	public static bool Printed(string text) { return Engine.Lines.Any(l => l.Contains(text)); }
 	public static int Count(string text) { return Engine.Lines.Count(l => l.Contains(text)); }
 	public static AudioSource Sound(int i) { return Sounds.manager.GetComponents<AudioSource>()[i]; }

@@ -1,5 +1,6 @@
 // Stand-in for the Unity components the scripts use. They keep state only: nothing is drawn and
-// no sound is heard. Rigidbody and SphereCollider feed the small physics step in StandIn.Engine.
+// no sound is heard. Rigidbody, SphereCollider and BoxCollider feed the small physics step in
+// StandIn.Engine.
 using System;
 
 namespace UnityEngine
@@ -53,6 +54,28 @@ namespace UnityEngine
 		internal float WorldRadius
 		{
 			get { Vector3 s = transform.lossyScale; return radius * Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z))); }
+		}
+	}
+
+	public class BoxCollider : Collider
+	{
+		public Vector3 center, size = Vector3.one;
+
+		// The point of the box nearest to p (on its surface when p is inside), in world space.
+		internal Vector3 Nearest(Vector3 p, out bool inside)
+		{
+			Vector3 q = transform.InverseTransformPoint(p) - center, h = size * 0.5f;
+			inside = Math.Abs(q.x) < h.x && Math.Abs(q.y) < h.y && Math.Abs(q.z) < h.z;
+			if (!inside) q = new Vector3(Mathf.Clamp(q.x, -h.x, h.x), Mathf.Clamp(q.y, -h.y, h.y), Mathf.Clamp(q.z, -h.z, h.z));
+			else
+			{
+				// Out through the nearest face.
+				float dx = h.x - Math.Abs(q.x), dy = h.y - Math.Abs(q.y), dz = h.z - Math.Abs(q.z);
+				if (dx <= dy && dx <= dz) q.x = q.x < 0 ? -h.x : h.x;
+				else if (dy <= dz) q.y = q.y < 0 ? -h.y : h.y;
+				else q.z = q.z < 0 ? -h.z : h.z;
+			}
+			return transform.TransformPoint(q + center);
 		}
 	}
 

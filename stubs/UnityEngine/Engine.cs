@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's player loop, for the host program that does the engine's part:
 // scene loading, the messages (Awake, OnEnable, Start, Update, LateUpdate, OnGUI, OnDisable),
-// end-of-frame Destroy, touches, and a small trigger physics step. Every line the stand-ins print
-// goes through Print, so the host shows it and a test can read it back from Lines.
+// end-of-frame Destroy, touches, and a small physics step (solid contact and triggers). Every line
+// the stand-ins print goes through Print, so the host shows it and a test can read it back from Lines.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -291,29 +291,44 @@ namespace StandIn
 			}
 		}
 
-		// Bodies without a parent move by their velocity and slow by their drag; then overlaps of
-		// sphere colliders, one of them a trigger, send the trigger messages.
+		// Bodies without a parent move by their velocity and slow by their drag; a body's solid sphere
+		// is put out of any solid collider that has no Rigidbody and bounces off it; then overlaps of
+		// a sphere with a sphere or a box, one of them a trigger, send the trigger messages.
 		static void Physics()
 		{
 			float dt = Time.deltaTime;
 			foreach (Component c in ActiveComponents(typeof(Rigidbody)))
 			{
 				Rigidbody rb = (Rigidbody)c;
-				if (rb.isKinematic || (object)rb.transform.parent != null) continue;
+				if (!Moving(rb)) continue;
 				rb.transform.position = rb.transform.position + rb.velocity * dt;
 				rb.velocity = rb.velocity * Math.Max(0f, 1f - rb.drag * dt);
 			}
-			List<SphereCollider> colliders = new List<SphereCollider>();
-			foreach (Component c in ActiveComponents(typeof(SphereCollider)))
-				if (((SphereCollider)c).enabled) colliders.Add((SphereCollider)c);
+			List<Collider> colliders = new List<Collider>();
+			foreach (Component c in ActiveComponents(typeof(Collider)))
+				if (((Collider)c).enabled) colliders.Add((Collider)c);
+			foreach (Collider a in colliders)
+			{
+				Rigidbody rb = a.isTrigger ? null : a.attachedRigidbody;
+				if (!(a is SphereCollider) || rb == null || !Moving(rb)) continue;
+				foreach (Collider b in colliders)
+				{
+					Vector3 normal;
+					float depth;
+					if (b.isTrigger || b.attachedRigidbody != null || !Contact((SphereCollider)a, b, out normal, out depth)) continue;
+					rb.transform.position = rb.transform.position + normal * depth;
+					float along = Vector3.Dot(rb.velocity, normal);
+					if (along < 0f) rb.velocity = rb.velocity - normal * (2f * along);
+				}
+			}
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 			List<(string, Collider, Collider)> events = new List<(string, Collider, Collider)>();
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++)
 				{
-					SphereCollider a = colliders[i], b = colliders[j];
+					Collider a = colliders[i], b = colliders[j];
 					if (!a.isTrigger && !b.isTrigger) continue;
-					if (Vector3.Distance(a.WorldCenter, b.WorldCenter) >= a.WorldRadius + b.WorldRadius) continue;
+					if (!Overlap(a, b)) continue;
 					now.Add((a, b));
 					events.Add((contacts.Contains((a, b)) ? "OnTriggerStay" : "OnTriggerEnter", a, b));
 				}
@@ -325,6 +340,40 @@ namespace StandIn
 				Deliver(message, a, b);
 				Deliver(message, b, a);
 			}
+		}
+
+		static bool Moving(Rigidbody rb) { return !rb.isKinematic && (object)rb.transform.parent == null; }
+
+		static bool Overlap(Collider a, Collider b)
+		{
+			Vector3 normal;
+			float depth;
+			if (a is SphereCollider) return Contact((SphereCollider)a, b, out normal, out depth);
+			return b is SphereCollider && Contact((SphereCollider)b, a, out normal, out depth);
+		}
+
+		// Whether sphere a overlaps b (a sphere or a box; two boxes never touch), and the way and
+		// distance that put a out of it.
+		static bool Contact(SphereCollider a, Collider b, out Vector3 normal, out float depth)
+		{
+			Vector3 centre = a.WorldCenter, nearest;
+			float radius = a.WorldRadius;
+			bool inside = false;
+			normal = Vector3.zero;
+			depth = 0f;
+			if (b is SphereCollider)
+			{
+				nearest = ((SphereCollider)b).WorldCenter;
+				radius += ((SphereCollider)b).WorldRadius;
+			}
+			else if (b is BoxCollider) nearest = ((BoxCollider)b).Nearest(centre, out inside);
+			else return false;
+			Vector3 apart = centre - nearest;
+			float distance = apart.magnitude;
+			if (!inside && distance >= radius) return false;
+			if (distance > 0f) normal = inside ? -apart / distance : apart / distance;
+			depth = inside ? radius + distance : radius - distance;
+			return true;
 		}
 
 		static bool Touchable(Collider c) { return c != null && c.enabled && c.gameObject.activeInHierarchy; }
