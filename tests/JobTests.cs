@@ -200,6 +200,10 @@ public class JobTests
 		Vector3 spot = R.opponentOBJ.transform.position;
 		Assert.InRange(spot.x, -5.01f, -3.99f);
 		Assert.Same(R.opponentOBJ.transform, TheBall.transform.parent);
+		Engine.Frame();
+		Animation clip = R.opponentOBJ.GetComponentInChildren<Animation>();
+		string idle = Enumerable.Range(1, 3).Select(i => GameObject.Find("Tags").GetComponent<Tags>().whichHero1 + "stovi" + i).Single(clip.IsPlaying);
+		for (int i = 0; i < 10; i++, Engine.Frame()) Assert.True(clip.IsPlaying(idle));
 		R.playerOBJ.transform.position = R.spyrisOBJ.transform.position;
 		Engine.Frames(3);
 		Assert.False(Cpu.preShoot);
@@ -459,7 +463,7 @@ public class JobTests
 		Vector3 away = photographer.position - TheBall.transform.position;
 		Assert.True(Vector3.Distance(photographer.rotation * Vector3.right, -away.normalized) < 0.01f);
 		Transform board = GameObject.Find("Billboard1").transform, cam = Camera.main.transform;
-		Assert.True(Vector3.Distance(board.forward, cam.rotation * Vector3.up) < 0.01f);
+		Assert.True(Vector3.Distance(board.forward, cam.forward) < 0.01f);
 		Transform shadow = R.playerOBJ.transform.GetChild(0);
 		Vector3 offset = R.playerOBJ.transform.position - shadow.position;
 		R.playerOBJ.transform.position = new Vector3(2, 0.5f, 3);

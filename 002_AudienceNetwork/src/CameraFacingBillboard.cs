@@ -12,6 +12,6 @@ public class CameraFacingBillboard : MonoBehaviour
     {
         // Aligns forward and up with the camera's rotation rather than aiming at its position, so
         // sprites stay parallel to the view plane.
-        transform.LookAt(transform.position + m_Camera.transform.rotation * Vector3.up,  m_Camera.transform.rotation * Vector3.forward); 
+        transform.LookAt(transform.position + m_Camera.transform.rotation * Vector3.forward,  m_Camera.transform.rotation * Vector3.up); 
     }
 }

@@ -110,7 +110,7 @@ public class OpponentMovement : MonoBehaviour {
 			// trukdo cancels the pending shot: the opponent drops the aim trigger and picks a
 			// fresh carry target instead of shooting.
 			if(!trukdo) {
-				transform.GetComponentInChildren<Animation>().Play(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().whichHero1 + "stovi" + Random.Range(1,4));	
+				HandleAnimations(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().whichHero1 + "stovi" + Random.Range(1,4));	
 				shootDelayCounter += Time.deltaTime;
 				if(shootDelayCounter > shootDelay){
 					// Sources 0 and 2 are not played over each other; the shout plays only when
@@ -212,7 +212,7 @@ public class OpponentMovement : MonoBehaviour {
 				// the ball carried, it aims 2 units toward positive x of the player while the
 				// player is inside z -5..5.
 				if(Vector3.Distance(transform.position, player.transform.position) <= 2f) {
-					if(ball.transform.parent == player) {
+					if(ball.transform.parent == player.transform) {
 						transform.LookAt(new Vector3(ball.transform.position.x,0.5f,ball.transform.position.z));
 						transform.position = Vector3.MoveTowards(transform.position, player.transform.position, moveSpeed);
 					}else{
@@ -251,7 +251,7 @@ public class OpponentMovement : MonoBehaviour {
 			p2.transform.position = new Vector3(transform.position.x, 2.2f, transform.position.z + 0.2f);
 		}else{
 			if(!isDown) {
-				transform.GetComponentInChildren<Animation>().Play(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().whichHero1 + "stovi" + Random.Range(1,4));	
+				HandleAnimations(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().whichHero1 + "stovi" + Random.Range(1,4));	
 			}
 		}
 	}
