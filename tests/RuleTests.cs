@@ -44,7 +44,7 @@ public class RuleTests
 		Assert.Equal(30f, P1.spyrioGreitis);
 		Engine.Touch(4, 300, 200);
 		Engine.Frames(3);
-		Assert.Equal(36f, P1.spyrioGreitis);
+		Assert.Equal(33f, P1.spyrioGreitis);
 		Engine.Lift(3);
 		Engine.Lift(4);
 		Engine.Frames(30);

@@ -580,7 +580,7 @@ Refs.Instance.ballOBJ.GetComponent<Ball>().salut();
 		// again.
 		if(Tags.worldcup == false)
 		{
-			if(Refs.Instance.joystick2OBJ.GetComponent<Player2Joystick>().enabled == false)
+			if(Refs.Instance.gameControllerOBJ.GetComponent<KeepersMove>().duel == false)
 			{
 				Refs.Instance.joystick1OBJ.GetComponent<Player1Joystick>().enabled = false;
 				Refs.Instance.joystick1OBJ.SetActive(false);

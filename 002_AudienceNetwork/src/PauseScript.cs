@@ -59,6 +59,10 @@ public class PauseScript : MonoBehaviour {
 						}
 					}
 				}
+				// A touch that ends off the button clears the count, so no later touch can use it.
+				if(Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Canceled) {
+					counter = 0;
+				}
 			}
 		}
 

@@ -189,6 +189,7 @@ public class Player1Joystick : MonoBehaviour {
 					}
 					if(Input.GetTouch(i).position.x< Screen.width/2 && Input.GetTouch(i).position.y< Screen.height/2) {
 						counter++;
+						joystick.color = activeColor;
 						// When several touches are in the region, the last one in touch order
 						// wins.
 						position =  Input.GetTouch(i).position;
@@ -213,6 +214,7 @@ public class Player1Joystick : MonoBehaviour {
 					}
 					if(Input.GetTouch(i).position.x< Screen.width/2.5f && Input.GetTouch(i).position.y> Screen.height/2) {
 						counter++;
+						joystick.color = activeColor;
 						position =  Input.GetTouch(i).position;
 						
 						position = GetRadius(origin, position, length);

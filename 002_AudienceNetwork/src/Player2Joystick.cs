@@ -154,6 +154,7 @@ public class Player2Joystick : MonoBehaviour {
 				}
 				if(Input.GetTouch(i).position.x>Screen.width/2.5f && Input.GetTouch(i).position.y< Screen.height/2) {
 					counter++;
+					joystick.color = activeColor1;
 					position =  Input.GetTouch(i).position;
 					
 					position = GetRadius(origin, position, length);

@@ -224,8 +224,6 @@ public class PlayerMovement : MonoBehaviour
 
 			if (ball.transform.parent == transform) checkKick();
 			else checkTackle();
-
-			checkMulti ();
 		}
 	}
 
@@ -275,8 +273,6 @@ public class PlayerMovement : MonoBehaviour
 							continue;
 
 						Refs.Instance.b1OBJ.GetComponent<GUITexture>().texture = Refs.Instance.joystick1OBJ.GetComponent<Player1Joystick>().kickButtonDown;
-						// Update can call checkMulti twice per frame (through checkKick or
-						// checkTackle, then directly), so a held touch may charge twice per frame.
 						AdjustSpeed();
 						    	return false;
 						}

@@ -174,11 +174,8 @@ public class PlayerTwo : MonoBehaviour
 						} else {
                             checkTackle ();
 						}
-                    // This extra call resets the button texture, arrow scale and charge when no
-                    // corner touch is active; it does not return an action.
-                    checkMulti();
 			} else if (!isDown) {
-				GetComponentInChildren<Animation>().Play (GameObject.FindGameObjectWithTag ("Tags").GetComponent<Tags> ().whichHero1 + "stovi" + Random.Range (1, 4));
+				HandleAnimations (GameObject.FindGameObjectWithTag ("Tags").GetComponent<Tags> ().whichHero1 + "stovi" + Random.Range (1, 4));
 				}
 		}
     /// <summary>

@@ -21,9 +21,8 @@ public class TrukdymoTrajektorija : MonoBehaviour {
     }
 	void OnTriggerExit(Collider other)
     {
-        // Repeats the entry conditions, so if the opponent lost the ball before the exit, trukdo
-        // stays true.
-        if (other.gameObject == player && ball.transform.parent == opponent.transform && !Refs.Instance.joystick2OBJ.GetComponent<Player2Joystick>().enabled)
+        // The player leaving clears trukdo, even if the opponent lost the ball before the exit.
+        if (other.gameObject == player && !Refs.Instance.joystick2OBJ.GetComponent<Player2Joystick>().enabled)
         {
             transform.parent.transform.GetComponent<OpponentMovement>().trukdo = false;
         }
