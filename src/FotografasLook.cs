@@ -12,9 +12,9 @@ public class FotografasLook : MonoBehaviour {
 		// Tracking pauses while the ball is inactive, keeping the last facing.
 		if (target.gameObject.activeSelf) {
 			Vector3 rot = transform.position - target.position;
-			transform.transform.rotation = Quaternion.LookRotation (rot);
+			transform.rotation = Quaternion.LookRotation (rot);
 			// The extra 90° turn about y suits models whose front is not their local forward axis.
-			transform.transform.Rotate (0, 90, 0);
+			transform.Rotate (0, 90, 0);
 		}
 	}
 }

@@ -166,11 +166,11 @@ public class PauseScript : MonoBehaviour {
 				{
 			        AMenu.BtnAddTimeTexture = AMenu.BtnAddTimeWww.texture;
 				}
-				GUI.color = new Color(1f, 1f, 1f, 1f);          
+				GUI.color = Color.white;          
 
-				float posX = ((float)0.8f * (float)Screen.width);
-				float posY = ((float)0.05f * (float)Screen.height);
-				float size = ((float)0.1f * (float)Screen.height);
+				float posX = 0.8f * Screen.width;
+				float posY = 0.05f * Screen.height;
+				float size = 0.1f * Screen.height;
 
 				
 				if (GUI.Button(new Rect(posX, posY, size, size), AMenu.BtnAddTimeTexture, AMenu.Bg3DMsy))
