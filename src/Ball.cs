@@ -331,13 +331,13 @@ Refs.Instance.ballOBJ.GetComponent<Ball>().salut();
 	}
 
 	/// <summary>
-	/// gm indexes PostWindowsSetup.windows and must be within its length. The joysticks are reset
+	/// window indexes PostWindowsSetup.windows and must be within its length. The joysticks are reset
 	/// so no held input carries over the pause.
 	/// </summary>
-	void setup(int gm)
+	void setup(int window)
 	{
 		postWindow.transform.GetChild(0).gameObject.SetActive(true);
-		postWindow.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().sprite = postWindow.GetComponent<PostWindowsSetup>().windows[gm];
+		postWindow.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().sprite = postWindow.GetComponent<PostWindowsSetup>().windows[window];
 		Refs.Instance.joystick1OBJ.GetComponent<Player1Joystick>().ResetJoystick();
 		if(Refs.Instance.gameControllerOBJ.GetComponent<KeepersMove>().duel == true)
 		{

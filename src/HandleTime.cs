@@ -284,12 +284,12 @@ public class HandleTime : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// gm indexes PostWindowsSetup.windows and must be within its length; it selects the result
+	/// window indexes PostWindowsSetup.windows and must be within its length; it selects the result
 	/// image and schedules the swoop animation.
 	/// </summary>
-	void setup(int gm) {
+	void setup(int window) {
         postWindow.transform.GetChild(0).gameObject.SetActive(true);
-		postWindow.transform.GetChild(0).GetComponent<Image>().sprite = postWindow.GetComponent<PostWindowsSetup>().windows[gm]; //set proper result
+		postWindow.transform.GetChild(0).GetComponent<Image>().sprite = postWindow.GetComponent<PostWindowsSetup>().windows[window]; //set proper result
 		swoop = true;
 	}
 

@@ -126,13 +126,13 @@ public class PlayerMovement : MonoBehaviour
 						ball.GetComponent<Collider>().isTrigger = true;
 						ball.GetComponent<Rigidbody>().maxAngularVelocity = 20;
 					
-						Vector3 pz1 = transform.forward;
+						Vector3 dir1 = transform.forward;
 					 
-						Vector3 pz2 = opponent.transform.forward;
+						Vector3 dir2 = opponent.transform.forward;
 					
 						// If the two players face exactly opposite ways, this sum is zero.
 						// Normalizing it gives zero, so the loosened ball gets no push.
-						Vector3 velocityDir = pz1 + pz2;
+						Vector3 velocityDir = dir1 + dir2;
 
 						Vector3 velocityDirNorm = velocityDir.normalized;
 

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Text.RegularExpressions;
 
 /// <summary>
 /// Second player's controller: runs with the ball, charges a kick while a touch holds the top-right
@@ -92,11 +93,11 @@ public class PlayerTwo : MonoBehaviour
 							ball.GetComponent<Rigidbody> ().isKinematic = false;
 							ball.GetComponent<Collider> ().isTrigger = true;
 							ball.GetComponent<Rigidbody> ().maxAngularVelocity = 20;
-							Vector3 pl1l = transform.forward;
-							Vector3 pl2l = player.transform.forward;
+							Vector3 dir1 = transform.forward;
+							Vector3 dir2 = player.transform.forward;
 							// The ball flies along the average of both players' facing directions,
 							// at two thirds of the current kick strength.
-							Vector3 sum = pl1l + pl2l;
+							Vector3 sum = dir1 + dir2;
 							Vector3 normalizedSum = sum.normalized;
 							ball.GetComponent<Rigidbody> ().AddForce (normalizedSum * spyrioGreitis/1.5f);
 							ball.GetComponent<Rigidbody> ().AddRelativeTorque (Vector3.right * 500f);
@@ -187,21 +188,21 @@ public class PlayerTwo : MonoBehaviour
     {
             if (Input.touchCount > 0)
             {
-                for (int counter = 0; counter < Input.touchCount; ++counter)
+                for (int i = 0; i < Input.touchCount; ++i)
                 {
-                    if (counter >= Input.touchCount)
+                    if (i >= Input.touchCount)
                     {
-                        counter = 0;
+                        i = 0;
                     }
                     // Integer division: on a 1080 wide, 1920 high screen the zone is x > 720 and y
                     // > 960.
-                    if (Input.GetTouch(counter).position.x > 2 * Screen.width / 3 && Input.GetTouch(counter).position.y > Screen.height / 2)
+                    if (Input.GetTouch(i).position.x > 2 * Screen.width / 3 && Input.GetTouch(i).position.y > Screen.height / 2)
                     {
-                        if (Input.GetTouch(counter).phase == TouchPhase.Ended || Input.GetTouch(counter).phase == TouchPhase.Canceled)
+                        if (Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Canceled)
                         {
                             return true;
                         }
-                        if (Input.GetTouch(counter).phase == TouchPhase.Began || Input.GetTouch(counter).phase == TouchPhase.Moved || Input.GetTouch(counter).phase == TouchPhase.Stationary)
+                        if (Input.GetTouch(i).phase == TouchPhase.Began || Input.GetTouch(i).phase == TouchPhase.Moved || Input.GetTouch(i).phase == TouchPhase.Stationary)
                         {
                             Refs.Instance.b2OBJ.GetComponent<GUITexture>().texture = Refs.Instance.joystick2OBJ.GetComponent<Player2Joystick>().kickButtonDown;
                             AdjustSpeed();
@@ -250,7 +251,7 @@ public class PlayerTwo : MonoBehaviour
     {
         // Idle clips are only started if none of the three idle variants is playing, so the random
         // pick does not restart each frame.
-        if(System.Text.RegularExpressions.Regex.IsMatch(anim, "stovi", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+        if(Regex.IsMatch(anim, "stovi", RegexOptions.IgnoreCase))
         {
             if (!GetComponentInChildren<Animation>().IsPlaying(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().whichHero1+"stovi1") && !GetComponentInChildren<Animation>().IsPlaying(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().whichHero1+"stovi2") && !GetComponentInChildren<Animation>().IsPlaying(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().whichHero1 + "stovi3"))
             {
@@ -296,7 +297,7 @@ public class PlayerTwo : MonoBehaviour
 				// Input here is never zero, since MovementManagement only calls this while moving,
 				// so LookRotation gets a valid direction.
 				Quaternion targetRotation = Quaternion.LookRotation (targetDirection, Vector3.up);
-				Quaternion newRotation = Quaternion.Lerp (GetComponent<Rigidbody> ().GetComponent<Rigidbody> ().rotation, targetRotation, turnSmoothing * Time.deltaTime);
+				Quaternion newRotation = Quaternion.Lerp (GetComponent<Rigidbody> ().rotation, targetRotation, turnSmoothing * Time.deltaTime);
 				GetComponent<Rigidbody> ().MoveRotation (newRotation);
 		}
 
