@@ -1,4 +1,4 @@
-// The rules the jobs rest on: branches and limits, related cases grouped.
+// The rules that play rests on: branches and limits, related cases grouped.
 using System;
 using StandIn;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// One test a job of JOBS.md, from scene 0 as the host builds it.
+// What the game does, one test each, from scene 0 as the host builds it.
 using System.Collections.Generic;
 using System.Linq;
 using Prime31;
@@ -8,10 +8,10 @@ using UnityEngine.SceneManagement;
 using Xunit;
 using static Play;
 
-public class JobTests
+public class GameTests
 {
 	[Fact]
-	public void J01_SceneStartSetsUpAndAReloadKeepsOneMusicAndBridge()
+	public void SceneStartSetsUpAndAReloadKeepsOneMusicAndBridge()
 	{
 		Start();
 		Assert.Equal(60, Application.targetFrameRate);
@@ -35,7 +35,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J02_TwoPlayersStartsTheDuelOncePerMenuVisit()
+	public void TwoPlayersStartsTheDuelOncePerMenuVisit()
 	{
 		Start();
 		Send("btn_twoplayers", "twoplayers");
@@ -64,7 +64,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J03_WorldCupPlaysTheChosenHeroAgainstTheStagesOpponent()
+	public void WorldCupPlaysTheChosenHeroAgainstTheStagesOpponent()
 	{
 		Start();
 		Send("btn_worldcup", "worldcup");
@@ -90,7 +90,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J04_PlayerOneJoystickMovesAndTurnsThePlayer()
+	public void PlayerOneJoystickMovesAndTurnsThePlayer()
 	{
 		Cup();
 		Vector3 from = R.playerOBJ.transform.position;
@@ -113,7 +113,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J05_PlayerTwoJoystickMovesPlayerTwo()
+	public void PlayerTwoJoystickMovesPlayerTwo()
 	{
 		Duel();
 		Vector3 from = R.opponentOBJ.transform.position;
@@ -128,7 +128,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J06_RunningOntoTheBallPicksItUp()
+	public void RunningOntoTheBallPicksItUp()
 	{
 		Cup();
 		BallAt(new Vector3(-3.5f, 0.25f, 0));
@@ -142,7 +142,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J07_HoldingTheKickZoneChargesAndLiftingKicks()
+	public void HoldingTheKickZoneChargesAndLiftingKicks()
 	{
 		Cup();
 		BallAt(new Vector3(-4.6f, 0.25f, 0));
@@ -171,7 +171,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J08_TackleKnocksTheCarrierDownAndCountsTheSteal()
+	public void TackleKnocksTheCarrierDownAndCountsTheSteal()
 	{
 		Cup(1, true);
 		Assert.True(Until(() => TheBall.transform.parent == R.opponentOBJ.transform));
@@ -193,7 +193,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J09_TheComputerCarriesToItsSpotAndShootsUnlessBlocked()
+	public void TheComputerCarriesToItsSpotAndShootsUnlessBlocked()
 	{
 		Cup(1, true);
 		Assert.True(Until(() => Cpu.preShoot));
@@ -216,7 +216,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J10_KeepersFollowTheBallInTheirHalfAndBump()
+	public void KeepersFollowTheBallInTheirHalfAndBump()
 	{
 		Cup();
 		KeepersMove keepers = R.gameControllerOBJ.GetComponent<KeepersMove>();
@@ -242,7 +242,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J11_AGoalCountsAndLeadsToTheNextKickoff()
+	public void AGoalCountsAndLeadsToTheNextKickoff()
 	{
 		Cup();
 		ShotAt(new Vector3(5.2f, 0.5f, -1.5f), 45);
@@ -264,7 +264,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J12_TheClockRunsDownAndTheDuelEndsBackAtTheMenu()
+	public void TheClockRunsDownAndTheDuelEndsBackAtTheMenu()
 	{
 		Duel();
 		Engine.Frame();
@@ -289,7 +289,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J13_ACupDrawGoesToOvertimeAndAGoldenGoalOpensTheNextStage()
+	public void ACupDrawGoesToOvertimeAndAGoldenGoalOpensTheNextStage()
 	{
 		Cup();
 		Clock.laikas = 0.6f;
@@ -317,7 +317,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J14_TappingPauseFreezesPlayAndOpensThePauseMenu()
+	public void TappingPauseFreezesPlayAndOpensThePauseMenu()
 	{
 		Duel();
 		Engine.Frames(10);
@@ -341,7 +341,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J15_TheAddTimeButtonAsksForAVideoWhoseRewardAddsTenSeconds()
+	public void TheAddTimeButtonAsksForAVideoWhoseRewardAddsTenSeconds()
 	{
 		Cup();
 		Engine.Frames(10);
@@ -355,7 +355,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J16_APurchaseIsAskedForAndOnlyAPaidAnswerGrantsNoAds()
+	public void APurchaseIsAskedForAndOnlyAPaidAnswerGrantsNoAds()
 	{
 		Start();
 		string noAds = null;
@@ -383,7 +383,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J17_TheBridgeReachesTheAndroidSide()
+	public void TheBridgeReachesTheAndroidSide()
 	{
 		Start();
 		AMenu bridge = AMenu.mInstance;
@@ -407,7 +407,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J18_SoundsPlayStopAndResumeUnlessMuted()
+	public void SoundsPlayStopAndResumeUnlessMuted()
 	{
 		Start();
 		Sounds sounds = Sounds.manager.GetComponent<Sounds>();
@@ -434,7 +434,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J19_AnInterstitialFreezesTimeAndMutesTheMusicWhileShown()
+	public void AnInterstitialFreezesTimeAndMutesTheMusicWhileShown()
 	{
 		Start();
 		AudioSource music = GameObject.FindGameObjectWithTag("CB").GetComponent<AudioSource>();
@@ -453,7 +453,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J20_TheSceneryMoves()
+	public void TheSceneryMoves()
 	{
 		Cup();
 		System.Func<string, int, bool> anyPlaying = (clip, count) => System.Linq.Enumerable.Range(1, count).Any(i => GameObject.Find(clip == "z1" ? "Crowd1" : "Crowd2").GetComponent<Animation>().IsPlaying(clip + "_anim" + i));
